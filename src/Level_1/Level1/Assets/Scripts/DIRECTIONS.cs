@@ -1,0 +1,6 @@
+public enum DIRECTIONS {
+    Up = 0,
+    Down = 1,
+    Left = 2,
+    Right = 3
+}
