@@ -132,6 +132,29 @@ public class JobTests {
     }
 
     [Fact]
+    public void LevelFromAMapMakesTheMappedPrefabOnEachMappedPixel() {
+        var wall = new GameObject("Wall");
+        wall.AddComponent<SpriteRenderer>().sprite = new Sprite();
+        var box = new GameObject("Box") { tag = "DottedBox" };
+        var blue = new Color(0, 0, 1, 1);
+        var map = new Texture2D(2, 2); // (0, 1) stays transparent
+        map.SetPixel(0, 0, Color.red);
+        map.SetPixel(1, 0, new Color(0, 1, 0, 1));
+        map.SetPixel(1, 1, blue);
+        var generater = Make<LevelGenerater>(0, 0);
+        generater.map = map;
+        generater.colorMappings = new[] {
+            new ColorToPrefab { color = Color.red, prefab = wall },
+            new ColorToPrefab { color = blue, prefab = box },
+        };
+        PlayerLoop.Frame();
+        var made = generater.prefabs.Cast<GameObject>().ToList();
+        Assert.Equal(new[] { ("Wall", "Untagged", new Vector3(0, 0)), ("Box", "DottedBox", new Vector3(1, 1)) },
+            made.Select(o => (o.name, o.tag, o.transform.position)));
+        Assert.Same(wall.GetComponent<SpriteRenderer>().sprite, made[0].GetComponent<SpriteRenderer>().sprite);
+    }
+
+    [Fact]
     public void TestArrowLogsHejsaEachFrame() {
         Make<testpil>(0, 0);
         var log = new StringWriter { NewLine = "\n" };

@@ -35,6 +35,7 @@ public class LevelGenerater : MonoBehaviour
         foreach(ColorToPrefab colormapping in colorMappings) {
             if (colormapping.color.Equals(pixelColor)) {
                 Vector2 position = new Vector2(x, y);
+                prefabs.Add(Instantiate(colormapping.prefab, position, Quaternion.identity));
             }
         }
     }
