@@ -81,14 +81,16 @@ public class JobTests {
     [InlineData(DIRECTIONS.Right)]
     public void PlaySendsEmmaRightTileByTile_OffTheBoardSheIsBackAtHerStart(DIRECTIONS direction) {
         Arrow(direction, -5, 0);
-        Play();
-        Assert.False(play.activeSelf);
-        Assert.Equal(new Vector3(-5.9f, 0), emma.transform.position);
-        Assert.Same(emma.emmaRightSide, emma.GetComponent<SpriteRenderer>().sprite);
-        RunUntilPlayShows();
-        Assert.True(play.activeSelf);
-        Assert.Equal(new Vector3(-6, 0), emma.transform.position);
-        Assert.False(emma.isMoving);
+        for (int attempt = 0; attempt < 2; attempt++) { // Play again starts over, heading right
+            Play();
+            Assert.False(play.activeSelf);
+            Assert.Equal(new Vector3(-5.9f, 0), emma.transform.position);
+            Assert.Same(emma.emmaRightSide, emma.GetComponent<SpriteRenderer>().sprite);
+            RunUntilPlayShows();
+            Assert.True(play.activeSelf);
+            Assert.Equal(new Vector3(-6, 0), emma.transform.position);
+            Assert.False(emma.isMoving);
+        }
     }
 
     [Fact]

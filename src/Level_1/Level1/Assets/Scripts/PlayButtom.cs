@@ -21,6 +21,7 @@ public class PlayButtom : MonoBehaviour, IPointerClickHandler {
     public void OnPointerClick(PointerEventData eventData) {
         playerManager.transform.position = startPosition;
         playerManager.pos = startPosition;
+        playerManager.dir = DIRECTIONS.Right;
         playerManager.isMoving = true;
         gameObject.SetActive(false);
        
