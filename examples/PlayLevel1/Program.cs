@@ -33,7 +33,7 @@ while (!quit && (line = Console.ReadLine()) != null) {
         arrow.OnMouseUp();
         Console.WriteLine($"{name} stands at {arrow.transform.position}");
     }
-    else if (line.Trim() == "play") {
+    else if (words is ["play"]) {
         play.OnPointerClick(new PointerEventData());
         var heading = emma.transform.position;
         for (float time = 0; ; time += Time.deltaTime) {
@@ -53,7 +53,7 @@ while (!quit && (line = Console.ReadLine()) != null) {
         bool won = emma.transform.position == victory.transform.position;
         Console.WriteLine($"Emma stopped at {emma.transform.position}: " + (won ? "the victory point!" : "not the victory point."));
     }
-    else if (line.Trim() == "exit") {
+    else if (words is ["exit"]) {
         exit.OnPointerClick(new PointerEventData());
     }
     else {
