@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // The jobs of shared/JOBS.md, each through the scripts as the host joins them: the scene is static,
-// so each test starts from an empty one and makes the level in the order that each Start needs.
+// so each test starts from an empty one. Play starts before Emma and Emma updates before the victory point.
 public class JobTests {
     private readonly PlayerControl emma;
     private readonly GameObject play;
@@ -16,12 +16,12 @@ public class JobTests {
     public JobTests() {
         PlayerLoop.Clear();
         Make<Camera>(0, 0, "MainCamera");
-        var victory = Make<VictoryPoint>(-3, 2);
+        play = Make<PlayButtom>(0, 0).gameObject;
         emma = Make<PlayerControl>(-6, 0, "Player");
         emma.gameObject.AddComponent<SpriteRenderer>();
         emma.emmaBack = new Sprite();
         emma.emmaRightSide = new Sprite();
-        play = Make<PlayButtom>(0, 0).gameObject;
+        var victory = Make<VictoryPoint>(-3, 2);
         emma.playButtom = victory.playButton = play;
         Make<DottedBox>(0, 0, "DottedBox");
         PlayerLoop.Frame();

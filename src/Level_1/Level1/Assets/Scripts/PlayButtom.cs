@@ -9,7 +9,7 @@ public class PlayButtom : MonoBehaviour, IPointerClickHandler {
     void Start()
     {
         playerManager = GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerControl>();
-        startPosition = playerManager.pos;
+        startPosition = playerManager.transform.position;
     }
 
     void Update()

@@ -102,6 +102,6 @@ public class PlayerControl : MonoBehaviour
             transform.position = Vector2.MoveTowards(transform.position, target, Time.deltaTime * smoothMove);
             yield return null;
         }
-        isMoving = true;
+        isMoving = !playButtom.activeSelf;
     }
 }
