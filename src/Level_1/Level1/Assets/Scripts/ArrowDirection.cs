@@ -6,7 +6,7 @@ abstract class ArrowDirection : MonoBehaviour {
 
     #region Moving an arrow object
     private bool notInPlace;
-    private Vector2 dist;
+    private Vector2 screenPos;
     private float posX;
     private float posY;
     public Vector2 startPos;
@@ -39,9 +39,9 @@ abstract class ArrowDirection : MonoBehaviour {
     #region Moving an arrow object
     public void OnMouseDown() {
 
-        dist = Camera.main.WorldToScreenPoint(transform.position);
-        posX = Input.mousePosition.x - dist.x;
-        posY = Input.mousePosition.y - dist.y;
+        screenPos = Camera.main.WorldToScreenPoint(transform.position);
+        posX = Input.mousePosition.x - screenPos.x;
+        posY = Input.mousePosition.y - screenPos.y;
 
     }
 
@@ -67,9 +67,9 @@ abstract class ArrowDirection : MonoBehaviour {
     }
 
     public void OnMouseDrag() {
-        var v = new Vector2(Input.mousePosition.x - posX, Input.mousePosition.y - posY);
-        Vector2 v2 = Camera.main.ScreenToWorldPoint(v);
-        transform.position = v2;
+        var dragPos = new Vector2(Input.mousePosition.x - posX, Input.mousePosition.y - posY);
+        Vector2 worldPos = Camera.main.ScreenToWorldPoint(dragPos);
+        transform.position = worldPos;
     }
     #endregion
 }
